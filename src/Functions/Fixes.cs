@@ -5,7 +5,7 @@ using MinorShift.Emuera.Runtime.Utils.PluginSystem;
 
 namespace EmueraPluginExample.Functions
 {
-    public static class Fixes
+    public static partial class Fixes
     {
         public partial class HTMLFix : IPluginMethod
         {
