@@ -30,7 +30,7 @@ namespace EmueraPluginExample.Tests
         [Theory]
         [InlineData("<font color='#FFCCE7'[Rin] hi", "<font color='#FFCCE7'>[Rin] hi")]
         [InlineData("<font weight=500>bold", "<font weight=500</font>bold")]
-        [InlineData("<font color='red'>a/font> b", "<font color='red'>a</font> b")]
+        [InlineData("<font color='red'>a/font> <font color='blue'>b</font>", "<font color='red'>a</font> <font color='blue'>b</font>")]
         [InlineData("<font color='red'>a</font> b", "")]
         [InlineData("", "")]
         public void FixHTMLAppliesTheFirstRuleThatFits(string input, string expected)

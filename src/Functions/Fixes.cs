@@ -13,7 +13,7 @@ namespace EmueraPluginExample.Functions
             /// Matches a "/font&gt;" whose preceding character is neither "&lt;" nor a space, so
             /// already closed tags are not rewritten.
             /// </summary>
-            [GeneratedRegex(@"[^< ]/font>")]
+            [GeneratedRegex(@"(?<=[^< ])/font>")]
             private static partial Regex FixRegex();
 
             public string Name { get => "FixHTML"; }
@@ -44,9 +44,7 @@ namespace EmueraPluginExample.Functions
                 {
                     using StreamWriter w = new("a.txt", true);
                     w.WriteLine("fixed");
-                    // Replace touches every "/font>", so an intact "</font>" elsewhere in the same
-                    // line also becomes "<</font>".
-                    args[1].strValue = toFix.Replace("/font>", "</font>");
+                    args[1].strValue = FixRegex().Replace(toFix, "</font>");
                     w.WriteLine(args[1].strValue);
                 }
             }
