@@ -41,6 +41,7 @@ namespace EmueraPluginExample.Tests
         [Theory]
         [InlineData("3年目 春の月 2日：a 3年目 春の月 2日：", "Year 3, Spring 2nd: a Year 3, Spring 2nd: ")]
         [InlineData("1年目 祭の月 21日：b", "Year 1, 祭の月 21st: b")]
+        [InlineData("3年目 春の月 ２日：朝", "")]
         [InlineData("no date here", "")]
         [InlineData("", "")]
         public void TranslateDateRewritesTheDate(string input, string expected)

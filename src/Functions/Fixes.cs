@@ -81,7 +81,7 @@ namespace EmueraPluginExample.Functions
             /// <summary>
             /// Group 1 is the whole date, 2 the year, 3 the month name, 4 a one- or two-digit day.
             /// </summary>
-            [GeneratedRegex(@"((\d+)年目 (\w+) (\d{1,2})日：)")]
+            [GeneratedRegex(@"((\d+)年目 (\w+) ([0-9]{1,2})日：)")]
             private static partial Regex EntryDate();
 
             public string Name { get => "TranslateDate"; }
@@ -98,7 +98,7 @@ namespace EmueraPluginExample.Functions
                 if (match is not { Success: true })
                     return;
                 var month = match.Groups[3].Value;
-                // Cannot fail, since group 4 holds at most two digits.
+                // Cannot fail, since group 4 holds one or two ASCII digits, which int.Parse reads.
                 var day = int.Parse(match.Groups[4].Value);
                 var year = match.Groups[2].Value;
                 month = month switch
