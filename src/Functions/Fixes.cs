@@ -31,11 +31,11 @@ namespace EmueraPluginExample.Functions
                 string toFix = args[0].strValue;
                 if (string.IsNullOrEmpty(toFix))
                     return;
-                string substr1 = "<font color='#FFCCE7'[";
+                string unclosedFontTag = "<font color='#FFCCE7'[";
                 // Only the first matching rule runs; a line needing two repairs gets just the
                 // earlier one.
-                if (toFix.Contains(substr1))
-                    args[1].strValue = toFix.Replace(substr1, "<font color='#FFCCE7'>[");
+                if (toFix.Contains(unclosedFontTag))
+                    args[1].strValue = toFix.Replace(unclosedFontTag, "<font color='#FFCCE7'>[");
                 else if (toFix.Contains("500>"))
                 {
                     args[1].strValue = toFix.Replace("500>", "500</font>");
